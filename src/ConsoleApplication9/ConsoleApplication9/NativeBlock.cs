@@ -1,0 +1,9 @@
+namespace std
+{
+    internal struct NativeBlock
+    {
+        public static unsafe void Assign(NativeBlock* target, NativeBlock* source)
+        {
+        }
+    }
+}

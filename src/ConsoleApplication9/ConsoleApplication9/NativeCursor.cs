@@ -1,0 +1,9 @@
+namespace std
+{
+    internal struct NativeCursor
+    {
+        public static unsafe void Assign(NativeCursor* target, NativeCursor* source)
+        {
+        }
+    }
+}
