@@ -950,7 +950,7 @@ namespace OblaLio.Pmi
         {
             get
             {
-                if (ToleranceType == ToleranceType.SPAX_NoTolerance && string.IsNullOrEmpty(this.Tolerance1) &&
+                if (ToleranceType == ToleranceType.SPAX_TOLTYPE_UNKNOWN && string.IsNullOrEmpty(this.Tolerance1) &&
                     string.IsNullOrEmpty(this.Tolerance2) && this.DatumReferenceList.Count == 0)
                     return true;
                 return false;
@@ -980,8 +980,8 @@ namespace OblaLio.Pmi
                                           };
 
         private readonly ToleranceModifier[] tangentPlane =
-            new ToleranceModifier[2] {ToleranceModifier.SPAX_TangentPlane_NoTangent,
-        ToleranceModifier.SPAX_TangentPlane_NoTangent};
+            new ToleranceModifier[2] {ToleranceModifier.SPAX_TangentPlane_NotTangent,
+        ToleranceModifier.SPAX_TangentPlane_NotTangent};
 
         private FeatureControlFrame[] featureControlFrames = {
                                                           new FeatureControlFrame(),
