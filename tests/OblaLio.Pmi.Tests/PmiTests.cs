@@ -225,19 +225,25 @@ namespace OblaLio.Pmi.Tests
             foreach (var file in new[] { Path.Combine(folder, "missing.pmi.xml"), garbage, exporterFile })
             {
                 var importer = PmiImporter.Load(file);
-                Assert.Empty(importer);
-                Assert.Empty(importer.Annotations);
-                Assert.Empty(importer.ReferenceGeometryList);
-                Assert.Equal(1.0, importer.UnitScale);
+                AssertEmpty(importer, importer.Annotations, importer.ReferenceGeometryList,
+                    importer.CustomUserProperties, importer.UnitScale);
             }
             foreach (var file in new[] { Path.Combine(folder, "missing.pmi.xml"), garbage, importerFile })
             {
                 var exporter = PmiExporter.Load(file);
-                Assert.Empty(exporter);
-                Assert.Empty(exporter.Annotations);
-                Assert.Empty(exporter.CustomUserProperties);
-                Assert.Equal(1.0, exporter.UnitScale);
+                AssertEmpty(exporter, exporter.Annotations, exporter.ReferenceGeometryList,
+                    exporter.CustomUserProperties, exporter.UnitScale);
             }
+        }
+
+        private static void AssertEmpty(List<AnnotationSet> sets, Dictionary<int, PmiAnnotation> annotations,
+            PmiReferenceGeometryList referenceGeometryList, CustomUserProperties customUserProperties, double unitScale)
+        {
+            Assert.Empty(sets);
+            Assert.Empty(annotations);
+            Assert.Empty(referenceGeometryList);
+            Assert.Empty(customUserProperties);
+            Assert.Equal(1.0, unitScale);
         }
 
         [Fact]
