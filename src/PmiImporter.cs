@@ -82,10 +82,11 @@ namespace OblaLio.Pmi
 
     public void Save(string fileName)
     {
-      using (var fileStream = new FileStream(fileName, FileMode.Create))
+      using (var memoryStream = new MemoryStream())
       {
         var soapFormatter = new SoapFormatter();
-        soapFormatter.Serialize(fileStream, this);
+        soapFormatter.Serialize(memoryStream, this);
+        File.WriteAllBytes(fileName, memoryStream.ToArray());
       }
     }
 
@@ -97,7 +98,8 @@ namespace OblaLio.Pmi
       {
         using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
         {
-          var soapFormatter = new SoapFormatter();
+          var binder = new PmiSerializationBinder();
+          var soapFormatter = new SoapFormatter { Binder = binder, SurrogateSelector = binder };
           try
           {
             result = soapFormatter.Deserialize(fileStream) as PmiImporter;

@@ -155,6 +155,8 @@ namespace OblaLio.Pmi.Tests
             string again = Path.Combine(folder, "again.pmi.xml");
             loaded.Save(again);
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(again));
+            AssertForeignTypesAreNotLoadedAndAFailedSaveKeepsTheFile(file, loaded.AddCustomUserProperty, loaded.Save,
+                f => PmiImporter.Load(f));
         }
 
         [Fact]
@@ -172,6 +174,29 @@ namespace OblaLio.Pmi.Tests
             string again = Path.Combine(folder, "again.pmi.xml");
             loaded.Save(again);
             Assert.Equal(File.ReadAllText(file), File.ReadAllText(again));
+            AssertForeignTypesAreNotLoadedAndAFailedSaveKeepsTheFile(file, loaded.AddCustomUserProperty, loaded.Save,
+                f => PmiExporter.Load(f));
+        }
+
+        private static void AssertForeignTypesAreNotLoadedAndAFailedSaveKeepsTheFile(string file,
+            Action<CustomUserProperty> add, Action<string> save, Func<string, List<AnnotationSet>> load)
+        {
+            string saved = File.ReadAllText(file);
+            add(new ForeignProperty());
+            save(file + ".foreign");
+            Assert.Empty(load(file + ".foreign"));
+            add(new CustomUserTextProperty("Broken", "\uD800"));
+            Assert.ThrowsAny<ArgumentException>(() => save(file));
+            Assert.Equal(saved, File.ReadAllText(file));
+        }
+
+        // A type that the model does not hold: a file naming it loads as an empty keeper.
+        [Serializable]
+        private sealed class ForeignProperty : CustomUserProperty
+        {
+            public ForeignProperty() : base("Foreign")
+            {
+            }
         }
 
         private static void AssertModel(string file, List<AnnotationSet> sets, Dictionary<int, PmiAnnotation> annotations,

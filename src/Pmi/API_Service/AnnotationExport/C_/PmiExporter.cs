@@ -83,10 +83,11 @@ namespace OblaLio.Pmi
 
         public void Save( string fileName )
         {
-            using (FileStream fileStream = new FileStream(fileName, FileMode.Create))
+            using (MemoryStream memoryStream = new MemoryStream())
             {
                 SoapFormatter formatter = new SoapFormatter();
-                formatter.Serialize(fileStream, this);
+                formatter.Serialize(memoryStream, this);
+                File.WriteAllBytes(fileName, memoryStream.ToArray());
             }
         }
 
@@ -98,7 +99,8 @@ namespace OblaLio.Pmi
             {
                 using (FileStream fileStream = new FileStream(fileName, FileMode.Open))
                 {
-                    SoapFormatter formatter = new SoapFormatter();
+                    PmiSerializationBinder binder = new PmiSerializationBinder();
+                    SoapFormatter formatter = new SoapFormatter { Binder = binder, SurrogateSelector = binder };
 
                     try
                     {
