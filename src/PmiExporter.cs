@@ -121,9 +121,9 @@ namespace OblaLio.Pmi
 
             foreach (AnnotationSet annotationSet in pmiExporter)
             {
-                foreach (AnnotationView set in annotationSet)
+                foreach (AnnotationView annotationView in annotationSet)
                 {
-                    foreach (PmiAnnotation annotation in set)
+                    foreach (PmiAnnotation annotation in annotationView)
                     {
                         pmiExporter.Annotations[annotation.Id] = annotation;
                     }
