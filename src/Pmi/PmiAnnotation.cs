@@ -551,32 +551,15 @@ namespace OblaLio.Pmi
                               string secondaryFilletMain, string secondaryFilletLongitudinal, string depth,
                               string isoStaggeredSecondaryLongitudinal)
         {
-            main = main ?? string.Empty;
-            this.main = main;
-
-            longitudinal = longitudinal ?? string.Empty;
-            this.longitudinal = longitudinal;
-
-            root = root ?? string.Empty;
-            this.root = root;
-
-            angle = angle ?? string.Empty;
-            this.angle = angle;
-
-            number = number ?? string.Empty;
-            this.number = number;
-
-            secondaryFilletMain = secondaryFilletMain ?? string.Empty;
-            this.secondaryFilletMain = secondaryFilletMain;
-
-            secondaryFilletLongitudinal = secondaryFilletLongitudinal ?? string.Empty;
-            this.secondaryFilletLongitudinal = secondaryFilletLongitudinal;
-
-            depth = depth ?? string.Empty;
-            this.depth = depth;
-
-            isoStaggeredSecondaryLongitudinal = isoStaggeredSecondaryLongitudinal ?? string.Empty;
-            this.isoStaggeredSecondaryLongitudinal = isoStaggeredSecondaryLongitudinal;
+            this.main = main ?? string.Empty;
+            this.longitudinal = longitudinal ?? string.Empty;
+            this.root = root ?? string.Empty;
+            this.angle = angle ?? string.Empty;
+            this.number = number ?? string.Empty;
+            this.secondaryFilletMain = secondaryFilletMain ?? string.Empty;
+            this.secondaryFilletLongitudinal = secondaryFilletLongitudinal ?? string.Empty;
+            this.depth = depth ?? string.Empty;
+            this.isoStaggeredSecondaryLongitudinal = isoStaggeredSecondaryLongitudinal ?? string.Empty;
         }
 
         public string Main
